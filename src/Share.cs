@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Share : MonoBehaviour
+{
+
+
+    string subject = "Car 3D Stunts: Sky High Impossible Tracks Game";
+    string body = "https://play.google.com/store/apps/details?id=com.pelderix.car.stunts.tracks.game";
+
+    /// <summary>
+    /// Sends the title and store link as a plain-text ACTION_SEND intent from Unity's current
+    /// activity. AndroidJavaClass works only in an Android player.
+    /// </summary>
+    public void shareText()
+    {
+        AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
+        AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
+        intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
+        intentObject.Call<AndroidJavaObject>("setType", "text/plain");
+        intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
+        intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), body);
+        AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
+        currentActivity.Call("startActivity", intentObject);
+    }
+}
