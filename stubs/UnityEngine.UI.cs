@@ -1,0 +1,31 @@
+// Stand-in for Unity's UI and event-system packages (UnityEngine.UI, UnityEngine.EventSystems):
+// the fields the game's scripts set; nothing is drawn.
+namespace UnityEngine.UI
+{
+    public class Text : Behaviour
+    {
+        public string text = "";
+    }
+
+    public class Image : Behaviour
+    {
+        public Sprite sprite;
+        public float fillAmount = 1;
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+    }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : Behaviour { }
+
+    public class StandaloneInputModule : Behaviour
+    {
+        public bool forceModuleActive;
+    }
+}
