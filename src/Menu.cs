@@ -67,6 +67,7 @@ public class Menu : MonoBehaviour
         }
 
         ColourResetCars();
+        GameLinkButtonOn();
 
         TotalDriftScore.text = PlayerPrefs.GetInt("Coins").ToString();
 
@@ -187,8 +188,21 @@ public class Menu : MonoBehaviour
 
 
 
+    /// <summary>
+    /// Puts each car's paint back to the colour it had before any paint button was pressed. The
+    /// materials are shared and outlive the scene, so those colours are kept in a static.
+    /// </summary>
+    static Color[] PaintColours;
     public void ColourResetCars()
     {
+        if (PaintColours == null)
+        {
+            PaintColours = new Color[Colours.Length];
+            for (int i = 0; i < Colours.Length; i++)
+                PaintColours[i] = Colours[i].GetComponent<Renderer>().sharedMaterial.color;
+        }
+        for (int i = 0; i < Colours.Length; i++)
+            Colours[i].GetComponent<Renderer>().sharedMaterial.color = PaintColours[i];
     }
     public void RemoveNetworkError()
     {
@@ -675,6 +689,7 @@ public class Menu : MonoBehaviour
         CAr = 0;
         Panels[1].SetActive(false);
         SelectCarPanel.SetActive(true);
+        StartCoroutine(Garge());
     }
 
     /// <summary>
