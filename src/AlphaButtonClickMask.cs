@@ -45,8 +45,8 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
 		//Get the local position
 		RectTransformUtility.ScreenPointToLocalPointInRectangle(_image.rectTransform, sp, eventCamera, out local);
 
-		//Normalize the local position (obtaining a range between 0-2 and avoiding negative position)
-		Vector2 normalized = new Vector2(1.0f+(local.x/_image.rectTransform.rect.width), 1.0f+(local.y/_image.rectTransform.rect.height));
+		//Normalize the local position from the rect's corner, whatever its pivot (obtaining a range between 0-1)
+		Vector2 normalized = new Vector2((local.x-_image.rectTransform.rect.x)/_image.rectTransform.rect.width, (local.y-_image.rectTransform.rect.y)/_image.rectTransform.rect.height);
 
 		//Get the pixel position inside the sprite
 		Vector2 pixel = new Vector2(_image.sprite.rect.x + (normalized.x * _image.sprite.rect.width), _image.sprite.rect.y + (normalized.y * _image.sprite.rect.height));

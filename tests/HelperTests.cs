@@ -23,14 +23,14 @@ public class HelperTests
         Game.Start();
         Assert.Equal("True\n", Game.Run("AlphaButtonClickMask.IsRaycastLocationValid 0,0"));
 
-        // Left half transparent, right half opaque; the mask maps the rect's centre to u = 1.
+        // Left half transparent, right half opaque.
         var texture = new Texture2D(64, 64);
         var pixels = texture.GetPixels32();
         for (int i = 0; i < pixels.Length; i++) pixels[i].a = (byte)(i % 64 < 32 ? 0 : 255);
         texture.SetPixels32(pixels);
         Game.Find<AlphaButtonClickMask>().GetComponent<Image>().sprite = Sprite.Create(texture, new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
-        Assert.Equal("True\n", Game.Run("AlphaButtonClickMask.IsRaycastLocationValid -16,0"));
-        Assert.Equal("False\n", Game.Run("AlphaButtonClickMask.IsRaycastLocationValid 16,0"));
+        Assert.Equal("False\n", Game.Run("AlphaButtonClickMask.IsRaycastLocationValid -16,0"));
+        Assert.Equal("True\n", Game.Run("AlphaButtonClickMask.IsRaycastLocationValid 16,0"));
 
         texture.Apply(false, true);
         var printed = Game.Run("AlphaButtonClickMask.Start");
