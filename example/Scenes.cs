@@ -40,6 +40,7 @@ public static class Scenes
         {
             var menu = Fill(new GameObject("Menu").AddComponent<Menu>());
             foreach (var levelButton in menu.button) levelButton.interactable = false;
+            menu.LoadingImage.GetComponent<Image>().fillAmount = 0;
             new GameObject("Share").AddComponent<Share>();
             new GameObject("EventSystemChecker").AddComponent<EventSystemChecker>();
             var texture = new Texture2D(64, 64);

@@ -1,5 +1,7 @@
 // Stand-in for Unity's UI and event-system packages (UnityEngine.UI, UnityEngine.EventSystems):
 // the fields the game's scripts set; nothing is drawn.
+using System;
+
 namespace UnityEngine.UI
 {
     public class Text : Behaviour
@@ -10,7 +12,8 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Sprite sprite;
-        public float fillAmount = 1;
+        float fill = 1;
+        public float fillAmount { get { return fill; } set { fill = Math.Clamp(value, 0, 1); } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 

@@ -195,6 +195,7 @@ public class LevelTests
         Assert.Equal(1, Time.timeScale);
 
         Game.Run("Level_Loading.pause", "Level_Loading.Home", "wait 0.1");
+        Assert.False(Admob.Instance().banners.ContainsKey("defaultBanner"));
         Assert.Equal(0, Application.loadedLevel);
         Assert.True(Game.Find<Menu>().Panels[0].activeSelf);
 

@@ -185,7 +185,7 @@ public class MenuTests
         Assert.False(menu.Panels[2].activeSelf);
         Assert.Equal("MediumRectangle 1", Game.Banner());
         Game.Run("wait 1");
-        Assert.InRange(menu.LoadingImage.GetComponent<Image>().fillAmount, 1.45f, 1.55f);
+        Assert.InRange(menu.LoadingImage.GetComponent<Image>().fillAmount, 0.45f, 0.55f);
         Assert.Equal(0, Application.loadedLevel);
         Game.Run("wait 1");
         Assert.Equal(1, Application.loadedLevel);
