@@ -90,7 +90,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken, started;
+        internal bool started;
 
         public static void print(object message) { Debug.Log(message); }
 
@@ -432,11 +432,7 @@ namespace UnityEngine
             Application.loadedLevel = index;
             Console.WriteLine("scene " + index + " loaded");
             BuildScene(index);
-            foreach (var b in Behaviours().Where(b => b.gameObject.activeInHierarchy).ToList())
-            {
-                b.awoken = true;
-                Send(b, "Awake");
-            }
+            foreach (var b in Behaviours().Where(b => b.gameObject.activeInHierarchy).ToList()) Send(b, "Awake");
         }
 
         /// <summary>One frame: Start, Update, LateUpdate, then the due Invokes and coroutines, then a pending load.</summary>
