@@ -8,8 +8,8 @@ namespace UnityEngine
 {
     public class AndroidJavaObject
     {
-        public readonly string className;
-        public readonly List<(string method, object[] args)> calls = new List<(string, object[])>();
+        readonly string className;
+        readonly List<(string method, object[] args)> calls = new List<(string, object[])>();
 
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
