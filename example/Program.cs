@@ -30,7 +30,12 @@ public static class Program
     /// <summary>A click or a trigger takes a frame; wait runs frames; the rest only read or set the ad.</summary>
     public static void Execute(string line)
     {
-        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        try { Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+        catch (Exception e) { Console.WriteLine((e.InnerException ?? e).Message); }
+    }
+
+    static void Run(string[] words)
+    {
         if (words.Length == 0) return;
         switch (words[0])
         {
@@ -44,8 +49,8 @@ public static class Program
                 Engine.Frame(1 / 60f);
                 break;
             case "ad":
+                if (words[1] != "None") Advertisement.viewerEnds = (ShowResult)Enum.Parse(typeof(ShowResult), words[1]);
                 Advertisement.videoReady = words[1] != "None";
-                if (Advertisement.videoReady) Advertisement.viewerEnds = (ShowResult)Enum.Parse(typeof(ShowResult), words[1]);
                 break;
             case "print":
                 Print(words[1]);
@@ -83,30 +88,54 @@ public static class Program
         if (method.ReturnType != typeof(void)) Console.WriteLine(Show(result));
     }
 
-    /// <summary>Reads Type.member.member…: from the scene's component of that type, else a static.</summary>
+    /// <summary>
+    /// Reads Type.member…: from the scene's component of that type, else a static; a first word that
+    /// names no type names an active object. A number takes an array's item; on a GameObject, a
+    /// component type takes that component, else a child's name takes that child.
+    /// </summary>
     static void Print(string path)
     {
         var parts = path.Split('.');
         var type = FindType(parts[0]);
-        if (type == null)
+        object value = type == null ? GameObject.Find(parts[0])
+            : typeof(Component).IsAssignableFrom(type) ? (object)UnityEngine.Object.FindObjectOfType(type) : null;
+        if (type == null && value == null)
         {
-            Console.WriteLine("no type " + parts[0]);
+            Console.WriteLine("no type or active object " + parts[0]);
             return;
         }
-        object value = typeof(Component).IsAssignableFrom(type) ? (object)UnityEngine.Object.FindObjectOfType(type) : null;
-        foreach (var name in parts.Skip(1))
+        for (int i = 1; i < parts.Length; i++)
         {
-            var member = (value?.GetType() ?? type).GetMember(name, Members).FirstOrDefault();
-            if (member is FieldInfo f) value = f.GetValue(f.IsStatic ? null : value);
-            else if (member is PropertyInfo p) value = p.GetValue(p.GetMethod.IsStatic ? null : value);
-            else
+            if (value == null && i > 1)
             {
-                Console.WriteLine("no member " + name);
+                Console.WriteLine(string.Join(".", parts.Take(i)) + " is null");
                 return;
             }
+            var go = value as GameObject;
+            var component = go == null ? null : FindType(parts[i]);
+            if (value is Array items && int.TryParse(parts[i], out int index)) value = items.GetValue(index);
+            else if (component != null && typeof(Component).IsAssignableFrom(component)) value = go.GetComponent(component);
+            else if (go != null && go.transform.Find(parts[i])) value = go.transform.Find(parts[i]).gameObject;
+            else
+            {
+                var member = (value?.GetType() ?? type).GetMember(parts[i], Members).FirstOrDefault();
+                bool isStatic = member is FieldInfo s ? s.IsStatic : member is PropertyInfo sp && sp.GetMethod.IsStatic;
+                if (member != null && !isStatic && value == null)
+                {
+                    Console.WriteLine("no active " + parts[0]);
+                    return;
+                }
+                if (member is FieldInfo f) value = f.GetValue(f.IsStatic ? null : value);
+                else if (member is PropertyInfo p) value = p.GetValue(p.GetMethod.IsStatic ? null : value);
+                else
+                {
+                    Console.WriteLine("no member " + parts[i]);
+                    return;
+                }
+            }
         }
-        if (value is Array items)
-            for (int i = 0; i < items.Length; i++) Console.WriteLine(path + "[" + i + "] = " + Show(items.GetValue(i)));
+        if (value is Array all)
+            for (int i = 0; i < all.Length; i++) Console.WriteLine(path + "[" + i + "] = " + Show(all.GetValue(i)));
         else Console.WriteLine(path + " = " + Show(value));
     }
 

@@ -110,7 +110,6 @@ public static class Scenes
 
     static object Make(Type type, string name, string key)
     {
-        if (type == typeof(Material)) return null;
         string field = key.Substring(key.IndexOf('.') + 1);
         var go = new GameObject(name);
         go.SetActive(!field.ToLower().Contains("panel") && !Hidden.Contains(field));

@@ -15,6 +15,7 @@ namespace UnityEngine
         internal bool destroyed;
 
         public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
@@ -44,6 +45,7 @@ namespace UnityEngine
         public void SetActive(bool value) { activeSelf = value; }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
+        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)
@@ -229,6 +231,7 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }
 
     public struct Color32
