@@ -113,25 +113,26 @@ public static class Program
             }
             var go = value as GameObject;
             var component = go == null ? null : FindType(parts[i]);
+            var child = go == null ? null : go.transform.Find(parts[i]);
             if (value is Array items && int.TryParse(parts[i], out int index)) value = items.GetValue(index);
             else if (component != null && typeof(Component).IsAssignableFrom(component)) value = go.GetComponent(component);
-            else if (go != null && go.transform.Find(parts[i])) value = go.transform.Find(parts[i]).gameObject;
+            else if (child) value = child.gameObject;
             else
             {
-                var member = (value?.GetType() ?? type).GetMember(parts[i], Members).FirstOrDefault();
-                bool isStatic = member is FieldInfo s ? s.IsStatic : member is PropertyInfo sp && sp.GetMethod.IsStatic;
-                if (member != null && !isStatic && value == null)
-                {
-                    Console.WriteLine("no active " + parts[0]);
-                    return;
-                }
-                if (member is FieldInfo f) value = f.GetValue(f.IsStatic ? null : value);
-                else if (member is PropertyInfo p) value = p.GetValue(p.GetMethod.IsStatic ? null : value);
-                else
+                var member = (value?.GetType() ?? type).GetMember(parts[i], Members).FirstOrDefault(m => m is FieldInfo || m is PropertyInfo);
+                if (member == null)
                 {
                     Console.WriteLine("no member " + parts[i]);
                     return;
                 }
+                var field = member as FieldInfo;
+                var property = member as PropertyInfo;
+                if (value == null && !(field != null ? field.IsStatic : property.GetMethod.IsStatic))
+                {
+                    Console.WriteLine("no active " + parts[0]);
+                    return;
+                }
+                value = field != null ? field.GetValue(value) : property.GetValue(value);
             }
         }
         if (value is Array all)

@@ -96,26 +96,24 @@ public class MenuTests
         Game.Run("wait 0.2");
         Assert.True(menu.Cars[0].activeSelf);
 
+        void Shows(int car, bool owned)
+        {
+            Assert.Equal(car, Menu.CAr);
+            Assert.Equal(new[] { car == 0, car == 1 }, menu.Cars.Take(2).Select(c => c.activeSelf));
+            Assert.Equal(!owned, menu.Lock.activeSelf);
+            Assert.Equal(owned, menu.select.activeSelf);
+            Assert.True(menu.CarsPAnels[car].activeSelf);
+        }
         Game.Run("Menu.NextCar");
-        Assert.Equal(1, Menu.CAr);
-        Assert.False(menu.Cars[0].activeSelf);
-        Assert.True(menu.Cars[1].activeSelf);
-        Assert.True(menu.Lock.activeSelf);
-        Assert.False(menu.select.activeSelf);
-        Assert.True(menu.CarsPAnels[1].activeSelf);
+        Shows(1, false);
         Assert.Equal(new[] { false, true, false, false, false }, menu.PerformancePAnels.Select(p => p.activeSelf));
 
         Game.Run("Menu.NextCar", "Menu.NextCar", "Menu.NextCar", "Menu.NextCar");
         Assert.Equal(4, Menu.CAr);
         Assert.True(menu.PerformancePAnels[4].activeSelf);
         Game.Run("Menu.PreviousCar", "Menu.PreviousCar", "Menu.PreviousCar", "Menu.PreviousCar", "Menu.PreviousCar");
-        Assert.Equal(0, Menu.CAr);
-        Assert.True(menu.Cars[0].activeSelf);
-        Assert.False(menu.Cars[1].activeSelf);
-        Assert.False(menu.Lock.activeSelf);
-        Assert.True(menu.select.activeSelf);
+        Shows(0, true);
         Assert.True(menu.BuyButton[0].activeSelf);
-        Assert.True(menu.CarsPAnels[0].activeSelf);
     }
 
     [Fact]
