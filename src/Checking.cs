@@ -51,7 +51,7 @@ public class Checking : MonoBehaviour {
 
 		if (other.CompareTag ("Instruction")) {
 			Instruction.SetActive (true);
-			Invoke ("OffPanels",4f);
+			Invoke ("OffInstruction",4f);
 
 		}
 
@@ -67,9 +67,7 @@ public class Checking : MonoBehaviour {
 			GlassPanel.SetActive (true);
 			lifessss--;
 			Lifes.text = "Lifes: "+ lifessss;
-			// OffPanels hides both panels, so a pending call can close an Instruction panel opened
-			// later.
-			Invoke("OffPanels",2f);
+			Invoke("OffGlassPanel",2f);
 		}
 
 		if(other.CompareTag("DumDum1"))
@@ -78,7 +76,7 @@ public class Checking : MonoBehaviour {
 			GlassPanel.SetActive (true);
 			lifessss--;
 			Lifes.text = "Lifes: "+ lifessss;
-			Invoke("OffPanels",2f);
+			Invoke("OffGlassPanel",2f);
 		}
 
 		if(other.CompareTag("checkpoint"))
@@ -87,6 +85,14 @@ public class Checking : MonoBehaviour {
 			PlayerPrefs.SetInt("checkpoint",1);
 		}
 		}
+	public void OffGlassPanel()
+	{
+		GlassPanel.SetActive (false);
+	}
+	public void OffInstruction()
+	{
+		Instruction.SetActive (false);
+	}
 	public void OffPanels()
 	{
 		GlassPanel.SetActive (false);
