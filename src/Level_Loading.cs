@@ -713,6 +713,7 @@ public class Level_Loading : MonoBehaviour
         if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
         {
             AdOnce = true;
+            admob.Admob.Instance().removeBanner("defaultBanner");
             admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.MIDDLE_RIGHT, 0, "defaultBanner");
             if (AdOnce)
             {
@@ -750,6 +751,7 @@ public class Level_Loading : MonoBehaviour
         Debug.Log("failed");
         if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
         {
+            admob.Admob.Instance().removeBanner("defaultBanner");
             admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.MIDDLE_RIGHT, 0, "defaultBanner");
             AdOnce = true;
         }
