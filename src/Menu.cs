@@ -302,12 +302,12 @@ public class Menu : MonoBehaviour
     public void Yellow()
     {
         PaintADPanel.SetActive(true);
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(255, 255, 0, 0);
+        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 1, 0, 0);
     }
     public void White()
     {
         PaintADPanel.SetActive(true);
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(255, 255, 255, 0);
+        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 1, 1, 0);
     }
     public void Pink()
     {
