@@ -10,7 +10,7 @@ public class Checking : MonoBehaviour {
 	public GameObject GlassPanel;
 	public GameObject Instruction;
 
-	public static int lifessss;
+	public static int lives;
 	public Checking(){
 		
 	}
@@ -19,7 +19,7 @@ public class Checking : MonoBehaviour {
 	void Start () {
 
 		// Each DumDum or DumDum1 hit subtracts one life; nothing here stops it below zero.
-		lifessss = 2;
+		lives = 2;
 		LevelCompleteCheck = 0;
 		LevelFail = 0;
 		// The checkpoint flag persists in PlayerPrefs; 0 on start, 1 once a checkpoint trigger is
@@ -65,8 +65,8 @@ public class Checking : MonoBehaviour {
 			// Deactivating the obstacle means it costs a life only once.
 			GameObject.Find("Stunts").transform.FindChild("DumDum").transform.gameObject.SetActive(false);
 			GlassPanel.SetActive (true);
-			lifessss--;
-			Lifes.text = "Lifes: "+ lifessss;
+			lives--;
+			Lifes.text = "Lifes: "+ lives;
 			Invoke("OffGlassPanel",2f);
 		}
 
@@ -74,8 +74,8 @@ public class Checking : MonoBehaviour {
 		{
 			GameObject.Find("Stunts").transform.FindChild("DumDum1").transform.gameObject.SetActive(false);
 			GlassPanel.SetActive (true);
-			lifessss--;
-			Lifes.text = "Lifes: "+ lifessss;
+			lives--;
+			Lifes.text = "Lifes: "+ lives;
 			Invoke("OffGlassPanel",2f);
 		}
 

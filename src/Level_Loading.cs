@@ -498,7 +498,7 @@ public class Level_Loading : MonoBehaviour
             this.enabled = false;
         }
 
-        if (Checking.LevelFail == 1 || Checking.lifessss==0)
+        if (Checking.LevelFail == 1 || Checking.lives==0)
         
         {
             // Both branches do the same thing. The player is hidden, and LevelFail is cleared and
@@ -511,7 +511,7 @@ public class Level_Loading : MonoBehaviour
                 // The timer is reset to 300 here, but a finished video that goes through
                 // startpostitonagain overwrites it with that level's own limit.
                 timeLeft = 300.0f;
-                Checking.lifessss = 2;
+                Checking.lives = 2;
                 watchvideopanel.SetActive(true);
             }
             else
@@ -519,7 +519,7 @@ public class Level_Loading : MonoBehaviour
                 player.SetActive(false);
                 Checking.LevelFail = 0;
                 timeLeft = 300.0f;
-                Checking.lifessss = 2;
+                Checking.lives = 2;
                 watchvideopanel.SetActive(true);
             }
         }

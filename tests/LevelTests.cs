@@ -91,7 +91,7 @@ public class LevelTests
         var stunts = GameObject.Find("Stunts").transform;
 
         Game.Run("trigger DumDum");
-        Assert.Equal(1, Checking.lifessss);
+        Assert.Equal(1, Checking.lives);
         Assert.Equal("Lifes: 1", checking.Lifes.text);
         Assert.False(stunts.Find("DumDum").gameObject.activeSelf);
         Assert.True(checking.GlassPanel.activeSelf);
