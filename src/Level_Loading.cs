@@ -100,29 +100,29 @@ public class Level_Loading : MonoBehaviour
         LevelCompleteAnimation = true;
         i = 0;
 
-        // Menu.CAr picks the car by index 0 to 4. Any other value leaves player as set in the
+        // Menu.Car picks the car by index 0 to 4. Any other value leaves player as set in the
         // inspector.
-        if (Menu.CAr == 0)
+        if (Menu.Car == 0)
         {
             player = Cars[0];
             player.SetActive(true);
         }
-        if (Menu.CAr == 1)
+        if (Menu.Car == 1)
         {
             player = Cars[1];
             player.SetActive(true);
         }
-        if (Menu.CAr == 2)
+        if (Menu.Car == 2)
         {
             player = Cars[2];
             player.SetActive(true);
         }
-        if (Menu.CAr == 3)
+        if (Menu.Car == 3)
         {
             player = Cars[3];
             player.SetActive(true);
         }
-        if (Menu.CAr == 4)
+        if (Menu.Car == 4)
         {
             player = Cars[4];
             player.SetActive(true);

@@ -32,10 +32,10 @@ public class Menu : MonoBehaviour
     /// </summary>
     public static int Level_No = 0;
     /// <summary>
-    /// CAr indexes Cars, BuyButton, CarsPAnels, PerformancePAnels and Colours. It stays within
+    /// Car indexes Cars, BuyButton, CarsPAnels, PerformancePAnels and Colours. It stays within
     /// 0..4, so each of those arrays needs at least five entries.
     /// </summary>
-    public static int CAr, check, CameraCheck, Freemode;
+    public static int Car, check, CameraCheck, Freemode;
 
     /// <summary>
     /// True means the car is still locked. Start clears each flag when that car's ownership key is
@@ -53,7 +53,7 @@ public class Menu : MonoBehaviour
         play = false;
 
         // Returning with nextlevelflag set opens level selection directly and keeps the current
-        // CAr. Any other start resets CAr to car 0.
+        // Car. Any other start resets Car to car 0.
         if (Level_Loading.nextlevelflag == 1)
         {
             Panels[2].SetActive(true);
@@ -61,7 +61,7 @@ public class Menu : MonoBehaviour
         }
         else
         {
-            CAr = 0;
+            Car = 0;
             Panels[2].SetActive(false);
             Panels[0].SetActive(true);
         }
@@ -223,7 +223,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void Buy()
     {
-        if (CAr == 1)
+        if (Car == 1)
         {
             if (PlayerPrefs.GetInt("Coins") >= 100)
             {
@@ -241,7 +241,7 @@ public class Menu : MonoBehaviour
                 LockingPanelsOFCarsChecking();
             }
         }
-        if (CAr == 2 && PlayerPrefs.GetInt("Coins") >= 150)
+        if (Car == 2 && PlayerPrefs.GetInt("Coins") >= 150)
         {
             if(PlayerPrefs.GetInt("Coins") >= 150)
             {
@@ -256,7 +256,7 @@ public class Menu : MonoBehaviour
                 LockingPanelsOFCarsChecking();
             }
         }
-        if (CAr == 3 && PlayerPrefs.GetInt("Coins") >= 200)
+        if (Car == 3 && PlayerPrefs.GetInt("Coins") >= 200)
         {
             if(PlayerPrefs.GetInt("Coins") >= 200)
             {
@@ -271,7 +271,7 @@ public class Menu : MonoBehaviour
                 LockingPanelsOFCarsChecking();
             }
         }
-        if (CAr == 4 && PlayerPrefs.GetInt("Coins") >= 300)
+        if (Car == 4 && PlayerPrefs.GetInt("Coins") >= 300)
         {
             if(PlayerPrefs.GetInt("Coins") >= 300)
             {
@@ -297,32 +297,32 @@ public class Menu : MonoBehaviour
         PaintADPanel.SetActive(true);
         // sharedMaterial edits the material every renderer using it shares, so the colour change
         // reaches them all.
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 0, 0, 0);
+        Colours[Car].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 0, 0, 0);
     }
     public void Yellow()
     {
         PaintADPanel.SetActive(true);
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 1, 0, 0);
+        Colours[Car].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 1, 0, 0);
     }
     public void White()
     {
         PaintADPanel.SetActive(true);
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 1, 1, 0);
+        Colours[Car].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 1, 1, 0);
     }
     public void Pink()
     {
         PaintADPanel.SetActive(true);
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 0, 1, 1);
+        Colours[Car].GetComponent<Renderer>().sharedMaterial.color = new Color(1, 0, 1, 1);
     }
     public void Green()
     {
         PaintADPanel.SetActive(true);
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(0, 1, 0, 1);
+        Colours[Car].GetComponent<Renderer>().sharedMaterial.color = new Color(0, 1, 0, 1);
     }
     public void Blue()
     {
         PaintADPanel.SetActive(true);
-        Colours[CAr].GetComponent<Renderer>().sharedMaterial.color = new Color(0, 0, 1, 1);
+        Colours[Car].GetComponent<Renderer>().sharedMaterial.color = new Color(0, 0, 1, 1);
     }
 
     public void Level(int i)
@@ -353,33 +353,33 @@ public class Menu : MonoBehaviour
 
 
     /// <summary>
-    /// CAr stops at 4, the last car. The refresh calls run after the increment so they reflect the
+    /// Car stops at 4, the last car. The refresh calls run after the increment so they reflect the
     /// new car.
     /// </summary>
     public void NextCar()
     {
         
-        if (CAr < 4)
+        if (Car < 4)
         {
-            Cars[CAr].SetActive(false);
+            Cars[Car].SetActive(false);
 
-            CAr++;
+            Car++;
 
             BuyButtonsChecking();
             LockingPanelsOFCarsChecking();
             CarsPerformancePanels();
 
-                // For car 0, key "0" is never written and defaults to 0, which equals CAr, so car
+                // For car 0, key "0" is never written and defaults to 0, which equals Car, so car
                 // 0 always shows as owned.
-                if (PlayerPrefs.GetInt(CAr.ToString()) == CAr)
+                if (PlayerPrefs.GetInt(Car.ToString()) == Car)
                 {
                     Lock.SetActive(false);
-                    Cars[CAr].SetActive(true);
+                    Cars[Car].SetActive(true);
                     select.SetActive(true);
                 }
                 else
                 {
-                    Cars[CAr].SetActive(true);
+                    Cars[Car].SetActive(true);
                     Lock.SetActive(true);
                     select.SetActive(false);
                 }
@@ -398,7 +398,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void BuyButtonsChecking()
     {
-        if (CAr == 0)
+        if (Car == 0)
         {
             BuyButton[0].SetActive(true);
             BuyButton[1].SetActive(false);
@@ -407,7 +407,7 @@ public class Menu : MonoBehaviour
             BuyButton[4].SetActive(false);
         }
 
-        if ((CAr == 1 && PlayerPrefs.GetInt("Coins") >= 100) || !Car1)
+        if ((Car == 1 && PlayerPrefs.GetInt("Coins") >= 100) || !Car1)
         {
             BuyButton[1].SetActive(true);
             BuyButton[2].SetActive(false);
@@ -425,7 +425,7 @@ public class Menu : MonoBehaviour
 
 
 
-        if (CAr == 2 && PlayerPrefs.GetInt("Coins") >= 150)
+        if (Car == 2 && PlayerPrefs.GetInt("Coins") >= 150)
         {
 
             BuyButton[1].SetActive(false);
@@ -444,7 +444,7 @@ public class Menu : MonoBehaviour
 
 
 
-        if (CAr == 3 && PlayerPrefs.GetInt("Coins") >= 200)
+        if (Car == 3 && PlayerPrefs.GetInt("Coins") >= 200)
         {
 
             BuyButton[1].SetActive(false);
@@ -463,7 +463,7 @@ public class Menu : MonoBehaviour
 
 
 
-        if (CAr == 4 && PlayerPrefs.GetInt("Coins") >= 300)
+        if (Car == 4 && PlayerPrefs.GetInt("Coins") >= 300)
         {
 
             BuyButton[1].SetActive(false);
@@ -483,12 +483,12 @@ public class Menu : MonoBehaviour
 
 
     /// <summary>
-    /// Exactly one performance panel is active, the one matching CAr. Any other value leaves the
+    /// Exactly one performance panel is active, the one matching Car. Any other value leaves the
     /// panels unchanged.
     /// </summary>
     public void CarsPerformancePanels()
     {
-        if (CAr == 0)
+        if (Car == 0)
         {
             PerformancePAnels[0].SetActive(true);
             PerformancePAnels[1].SetActive(false);
@@ -496,7 +496,7 @@ public class Menu : MonoBehaviour
             PerformancePAnels[3].SetActive(false);
             PerformancePAnels[4].SetActive(false);
         }
-        if (CAr == 1)
+        if (Car == 1)
         {
             PerformancePAnels[0].SetActive(false);
             PerformancePAnels[1].SetActive(true);
@@ -504,7 +504,7 @@ public class Menu : MonoBehaviour
             PerformancePAnels[3].SetActive(false);
             PerformancePAnels[4].SetActive(false);
         }
-        if (CAr == 2)
+        if (Car == 2)
         {
             PerformancePAnels[0].SetActive(false);
             PerformancePAnels[1].SetActive(false);
@@ -512,7 +512,7 @@ public class Menu : MonoBehaviour
             PerformancePAnels[3].SetActive(false);
             PerformancePAnels[4].SetActive(false);
         }
-        if (CAr == 3)
+        if (Car == 3)
         {
             PerformancePAnels[0].SetActive(false);
             PerformancePAnels[1].SetActive(false);
@@ -520,7 +520,7 @@ public class Menu : MonoBehaviour
             PerformancePAnels[3].SetActive(true);
             PerformancePAnels[4].SetActive(false);
         }
-        if (CAr == 4)
+        if (Car == 4)
         {
             PerformancePAnels[0].SetActive(false);
             PerformancePAnels[1].SetActive(false);
@@ -536,7 +536,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void LockingPanelsOFCarsChecking()
     {
-        if (CAr == 0)
+        if (Car == 0)
         {
             CarsPAnels[0].SetActive(true);
             CarsPAnels[1].SetActive(false);
@@ -545,7 +545,7 @@ public class Menu : MonoBehaviour
             CarsPAnels[4].SetActive(false);
         }
 
-        if (CAr == 1)
+        if (Car == 1)
         {
             CarsPAnels[1].SetActive(true);
             CarsPAnels[2].SetActive(false);
@@ -562,7 +562,7 @@ public class Menu : MonoBehaviour
             }
         }
 
-        if (CAr == 2)
+        if (Car == 2)
         {
             CarsPAnels[1].SetActive(false);
             CarsPAnels[2].SetActive(true);
@@ -578,7 +578,7 @@ public class Menu : MonoBehaviour
             }
         }
 
-        if (CAr == 3)
+        if (Car == 3)
         {
             CarsPAnels[1].SetActive(false);
             CarsPAnels[2].SetActive(false);
@@ -594,7 +594,7 @@ public class Menu : MonoBehaviour
             }
         }
 
-        if (CAr == 4)
+        if (Car == 4)
         {
             CarsPAnels[1].SetActive(false);
             CarsPAnels[2].SetActive(false);
@@ -614,12 +614,12 @@ public class Menu : MonoBehaviour
     public void PreviousCar()
     {
 
-        // CAr stops at 0. Values above 4 are ignored.
-        if (CAr > 0 && CAr <= 4)
+        // Car stops at 0. Values above 4 are ignored.
+        if (Car > 0 && Car <= 4)
         {
-            Cars[CAr].SetActive(false);
+            Cars[Car].SetActive(false);
 
-            CAr--;
+            Car--;
 
             BuyButtonsChecking();
             CarsPerformancePanels();
@@ -627,15 +627,15 @@ public class Menu : MonoBehaviour
 
                 // The same ownership test as NextCar: key "n" holding n, with car 0 matching
                 // through the default of 0.
-                if (PlayerPrefs.GetInt(CAr.ToString()) == CAr)
+                if (PlayerPrefs.GetInt(Car.ToString()) == Car)
                 {
                     Lock.SetActive(false);
-                    Cars[CAr].SetActive(true);
+                    Cars[Car].SetActive(true);
                     select.SetActive(true);
                 }
                 else
                 {
-                    Cars[CAr].SetActive(true);
+                    Cars[Car].SetActive(true);
                     Lock.SetActive(true);
                     select.SetActive(false);
                 }
@@ -686,7 +686,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void SelectCars()
     {
-        CAr = 0;
+        Car = 0;
         Panels[1].SetActive(false);
         SelectCarPanel.SetActive(true);
         StartCoroutine(Garge());

@@ -22,7 +22,7 @@ static class Game
         Advertisement.videoReady = false;
         Admob.Instance().banners.Clear();
         Level_Loading.nextlevelflag = 0;
-        Menu.Level_No = Menu.Freemode = Menu.CAr = Menu.check = 0;
+        Menu.Level_No = Menu.Freemode = Menu.Car = Menu.check = 0;
         Program.Start();
     }
 

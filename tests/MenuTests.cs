@@ -48,7 +48,7 @@ public class MenuTests
         var menu = Game.Find<Menu>();
         Assert.True(menu.Panels[2].activeSelf);
         Assert.False(menu.Panels[0].activeSelf);
-        Assert.Equal(1, Menu.CAr);
+        Assert.Equal(1, Menu.Car);
         Assert.Equal(0, AudioListener.volume);
     }
 
@@ -91,14 +91,14 @@ public class MenuTests
     {
         var menu = Start();
         Game.Run("Menu.NextCar", "Menu.SelectCars", "wait 0.9");
-        Assert.Equal(0, Menu.CAr);
+        Assert.Equal(0, Menu.Car);
         Assert.False(menu.Cars[0].activeSelf);
         Game.Run("wait 0.2");
         Assert.True(menu.Cars[0].activeSelf);
 
         void Shows(int car, bool owned)
         {
-            Assert.Equal(car, Menu.CAr);
+            Assert.Equal(car, Menu.Car);
             Assert.Equal(new[] { car == 0, car == 1 }, menu.Cars.Take(2).Select(c => c.activeSelf));
             Assert.Equal(!owned, menu.Lock.activeSelf);
             Assert.Equal(owned, menu.select.activeSelf);
@@ -109,7 +109,7 @@ public class MenuTests
         Assert.Equal(new[] { false, true, false, false, false }, menu.PerformancePAnels.Select(p => p.activeSelf));
 
         Game.Run("Menu.NextCar", "Menu.NextCar", "Menu.NextCar", "Menu.NextCar");
-        Assert.Equal(4, Menu.CAr);
+        Assert.Equal(4, Menu.Car);
         Assert.True(menu.PerformancePAnels[4].activeSelf);
         Game.Run("Menu.PreviousCar", "Menu.PreviousCar", "Menu.PreviousCar", "Menu.PreviousCar", "Menu.PreviousCar");
         Shows(0, true);
