@@ -35,7 +35,6 @@ public class Level_Loading : MonoBehaviour
     public static bool complete;
     public static bool LevelCompleteAnimation;
     public static bool SettingBool;
-    private string TiMe = string.Empty;
     public float timeLeft = 300.0f;
     public int i;
     public int time;
@@ -45,7 +44,6 @@ public class Level_Loading : MonoBehaviour
     public Text Time_Text;
     public Text Score_Text;
 
-    string Temp;
     int MINUTES, SECONDS;
     public float pos;
 
@@ -484,9 +482,7 @@ public class Level_Loading : MonoBehaviour
             // shown as " 02 : 05".
             MINUTES = Mathf.FloorToInt(timeLeft / 60.0f);
             SECONDS = Mathf.FloorToInt(timeLeft - MINUTES * 60);
-            TiMe = string.Format(" {0:00} : {1:00}", MINUTES, SECONDS);
-            Time_Text.text = TiMe;
-            Temp = count.ToString();
+            Time_Text.text = string.Format(" {0:00} : {1:00}", MINUTES, SECONDS);
         }
         // LevelComplete is called once and then this component disables itself, so Update stops
         // and the complete screen is not rebuilt every frame.
