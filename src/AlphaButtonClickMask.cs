@@ -9,8 +9,6 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
 {
 	protected Image _image ;
 
-	public AlphaButtonClickMask() {}
-
 	public void Start()
     {
 		_image = GetComponent<Image> ();

@@ -11,9 +11,6 @@ public class Checking : MonoBehaviour {
 	public GameObject Instruction;
 
 	public static int lives;
-	public Checking(){
-		
-	}
 	// Use this for initialization
 	public static int LevelCompleteCheck=0;
 	void Start () {
