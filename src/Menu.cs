@@ -689,7 +689,7 @@ public class Menu : MonoBehaviour
         Car = 0;
         Panels[1].SetActive(false);
         SelectCarPanel.SetActive(true);
-        StartCoroutine(Garge());
+        StartCoroutine(Garage());
     }
 
     /// <summary>
@@ -880,7 +880,7 @@ public class Menu : MonoBehaviour
         LoadingImage.GetComponent<Image>().fillAmount = 0;
     }
 
-    IEnumerator Garge()
+    IEnumerator Garage()
     {
         yield return new WaitForSeconds(1);
         Cars[0].SetActive(true);
